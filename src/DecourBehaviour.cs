@@ -43,11 +43,11 @@ public class DecourBehaviour : MonoBehaviour {
 			if(leftVariation<0){
 				leftVariation=0;
 			}
-			float xPosition=EnvironmentManager.instance.mainCamera.orthographicSize*EnvironmentManager.instance.mainCamera.aspect*2f;
+			float cameraWidth=EnvironmentManager.instance.mainCamera.orthographicSize*EnvironmentManager.instance.mainCamera.aspect*2f;
 
 			// (int)hAlign - 1 gives -1, 0 or 1, pushing the sprite to the left edge, centre or
 			// right edge of the view.
-			transform.localPosition=new Vector3(EnvironmentManager.instance.mainCamera.transform.position.x+(xPosition/2f-renderer.bounds.size.x/2f)*((int)hAlign -1), Random.Range(-leftVariation,leftVariation),0);
+			transform.localPosition=new Vector3(EnvironmentManager.instance.mainCamera.transform.position.x+(cameraWidth/2f-renderer.bounds.size.x/2f)*((int)hAlign -1), Random.Range(-leftVariation,leftVariation),0);
 
 			if(hAlign==CameraHorizontalAlign.Right && flipOnRightAlign){
 				transform.localRotation=Quaternion.Euler(new Vector3(0,180,0));
